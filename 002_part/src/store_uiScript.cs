@@ -509,6 +509,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner 
         // replaces its text.
         StartCoroutine(GuiDisplayTimer("Welcome to store"));
 
+		AdsManager.GetInstance().InitiateAds();
 		AdsManager.ShowBannerAd();
 		AdsManager.ShowAd();
 
