@@ -1,33 +1,25 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 // Jobs 1 to 7: the store opened and tapped exactly as the start (examples/StoreHost) does it.
 public class StoreTests
 {
-	private StringWriter screen = new StringWriter();
 	private store_uiScript store;
 
 	public StoreTests()
 	{
 		PlayerPrefs.DeleteAll();
-		Console.SetOut(screen);
 	}
 
 	private string Open()
 	{
-		screen.GetStringBuilder().Clear();
-		store = StoreHost.OpenStore();
-		return screen.ToString();
+		return Printed.By(() => store = StoreHost.OpenStore());
 	}
 
 	// What a tap prints: sounds, then the frame drawn after it.
 	private string Tap(float x, float y)
 	{
-		screen.GetStringBuilder().Clear();
-		StoreHost.Tap(store, x, y);
-		return screen.ToString();
+		return Printed.By(() => StoreHost.Tap(store, x, y));
 	}
 
 	private const float next = 1219, prev = 57, arrowY = 343, buyX = 721, ammoX = 861, buyY = 584;
@@ -127,9 +119,7 @@ public class StoreTests
 
 		GameData.settCoins(500);
 		store.gameObject.SendMessage("HandelFreeCoin", false);
-		screen.GetStringBuilder().Clear();
-		StoreHost.Frame(store);
-		Assert.Contains("label \"$500\"", screen.ToString());
+		Assert.Contains("label \"$500\"", Printed.By(() => StoreHost.Frame(store)));
 	}
 
 	[Fact]
