@@ -82,6 +82,18 @@ public class StoreTests
 	}
 
 	[Fact]
+	public void M1911UpgradeIsSavedForTheNextOpening()
+	{
+		GameData.settCoins(100);
+		Open();
+		Tap(buyX, buyY);
+		string frame = Open();
+		Assert.Contains("label \"Upgrade LVL:1/5\"", frame);
+		Assert.Contains("label \"$25\"", frame);
+		Assert.Equal(1, GameData.WeaponLevel(GameData.MI911));
+	}
+
+	[Fact]
 	public void AmmoStopsAtTheCap()
 	{
 		GameData.settCoins(200);
@@ -100,7 +112,6 @@ public class StoreTests
 	{
 		GameData.settCoins(300);
 		Open();
-		Tap(next, arrowY);
 		Tap(1102, 52);
 		Assert.Contains("label \"+1\"", Tap(buyX, buyY));
 		GameData.getMediKit(GameData.MEDI_KIT);

@@ -1035,6 +1035,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner 
 					// Shows the medkit count owned, formatted as a whole number.
 					GUI.Label(text_upgrade_lvl_rect, "+"+health_count.ToString("0"),itemLabelStyle);
 					btn_unlock.isDisabled=false;
+					btn_upgrade.isDisabled=true;
 				btn_unlock.DrawTexture();
 					text_price.DrawTexture();
 					GUI.Label(val_price_rect, ""+health_price+" $", style);
@@ -1192,9 +1193,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner 
                         {
                             if (printMsgs)
                                 print(buttonName + " m1911 buy/add button clicked");
-							// This page checks the max level before coins, like the others. A
-							// successful buy here updates only the local fields and does not call
-							// GameData.
+							// This page checks the max level before coins, like the others.
 							if(m1911_upgrade_lvl >= 5)
 							{
 							StartCoroutine(GuiDisplayTimer( "Upgraded to max lvl"));
@@ -1205,6 +1204,8 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner 
                             m1911_equipped = true;
                                 mUserCoins -= m1911_price;
 								m1911_upgrade_lvl++;
+								GameData.buyWeapon(GameData.MI911, m1911_upgrade_lvl);
+								GameData.settCoins(-m1911_price);
                                  papulateData();
                             }
                             else
