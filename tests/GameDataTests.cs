@@ -40,7 +40,7 @@ public class GuiButtonTests : gui_button.ButtonClickEventListner
 {
 	private string clicked;
 
-	public void onClick(string buttonName)
+	void gui_button.ButtonClickEventListner.onClick(string buttonName)
 	{
 		clicked = buttonName;
 	}

@@ -7,14 +7,12 @@ public class gui_bar
 {
 	private Texture2D[] textures;
 	private Rect rect;
-	private string name;
 
 	public gui_bar(Texture2D bar_0, Texture2D bar_1, Texture2D bar_2, Texture2D bar_3, Texture2D bar_4, Texture2D bar_5, Rect rect, string name)
 	{
 		textures = new Texture2D[] { bar_0, bar_1, bar_2, bar_3, bar_4, bar_5 };
 		this.rect = rect;
 		CommonMethods.scaleRect(ref this.rect);
-		this.name = name;
 	}
 
 	public void DrawTexture(int i)
