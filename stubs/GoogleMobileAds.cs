@@ -1,5 +1,6 @@
 // Stand-in for the AdMob SDK (GoogleMobileAds.Api), with no network: LoadAd makes an ad loaded at once,
-// Show and Hide print, and a shown interstitial is closed by the player, which raises OnAdClosed.
+// Show and Hide print, and a shown interstitial is closed by the player, which raises OnAdClosed. An
+// interstitial is one-use: once shown it loads no more, and Destroy prints.
 using System;
 using UnityEngine;
 
@@ -62,6 +63,7 @@ namespace GoogleMobileAds.Api
 		public event EventHandler OnAdClosed;
 		public event EventHandler OnAdFailedToLoad;
 		private bool loaded;
+		private bool shown;
 
 		public InterstitialAd(string adUnitId)
 		{
@@ -69,7 +71,7 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request)
 		{
-			loaded = true;
+			loaded = !shown;
 		}
 
 		public bool IsLoaded()
@@ -81,8 +83,14 @@ namespace GoogleMobileAds.Api
 		{
 			Debug.Log("AdMob interstitial shown");
 			loaded = false;
+			shown = true;
 			if (OnAdClosed != null)
 				OnAdClosed(this, EventArgs.Empty);
+		}
+
+		public void Destroy()
+		{
+			Debug.Log("AdMob interstitial destroyed");
 		}
 	}
 }

@@ -101,7 +101,9 @@ public class AdsManagerTests
 	[Fact]
 	public void ClosedInterstitialsLoadAgain()
 	{
-		ShowAdAtTurn(1);
+		InterstitialAd shown = AdsManager.interstitial;
+		Assert.Contains("AdMob interstitial destroyed", ShowAdAtTurn(1));
+		Assert.NotSame(shown, AdsManager.interstitial);
 		Assert.True(AdsManager.interstitial.IsLoaded());
 		ShowAdAtTurn(2);
 		Assert.True(Chartboost.hasInterstitial(CBLocation.Default));

@@ -157,13 +157,15 @@ public class AdsManager  {
 	}
 
 	/// <summary>
-	/// Loads the next interstitial as soon as one closes, so a later ShowAd finds one ready.
+	/// An interstitial is used once: as soon as one closes it is destroyed and a new one is
+	/// requested, so a later ShowAd finds one ready.
 	/// </summary>
 	private void InterstitialOnAdClosed(object sender, EventArgs args) {
 		if(showLogMsgs)
 			Debug.Log("InterstitialOnAdClosed => " + args.ToString());
 
-		interstitial.LoadAd(CreateAdRequest());
+		interstitial.Destroy();
+		RequestInterstitial();
 	}
 	
 	/// <summary>
