@@ -18,13 +18,13 @@ public class AdsManager  {
 	/// Switch for whether to run ads or not.
 	/// </summary>
 	public static bool isEnabled = true;
-	private static int Rnd = -1;
+	private static int adToShow = -1;
 	
 	public static AdsManager GetInstance()
 	{		
 		// Rereads the saved turn on every call. With nothing stored it becomes -1, which matches
 		// no case in ShowAd, so that call shows nothing and only moves the turn to 0.
-		Rnd=PlayerPrefs.GetInt("AD_TO_SHOW", -1);
+		adToShow=PlayerPrefs.GetInt("AD_TO_SHOW", -1);
 		if (instance==null)
 		{
 			instance = new AdsManager();
@@ -64,7 +64,7 @@ public class AdsManager  {
 			SetupDelegates();
 			
 			// The default here is 0, so the first rotation after setup starts with Unity Ads.
-			Rnd = PlayerPrefs.GetInt("AD_TO_SHOW", 0);
+			adToShow = PlayerPrefs.GetInt("AD_TO_SHOW", 0);
 			isInit = true;
 			// From here on the event handlers stop logging, unless showLogMsgs is turned back on.
 			showLogMsgs = false;
@@ -75,12 +75,12 @@ public class AdsManager  {
 		if(isEnabled) {
 			// The saved turn can be 3 after a case 2 call. It wraps here, so the sequence runs 0,
 			// 1, 2, 0.
-			if(Rnd > 2)
-				Rnd = 0;
+			if(adToShow > 2)
+				adToShow = 0;
 
 			// Each turn tries a different network first and falls back through the others. Heyzap
 			// is always the last choice.
-			switch(Rnd) {
+			switch(adToShow) {
 			case 0:
 				if(Advertisement.IsReady()) {
 					Advertisement.Show();
@@ -119,8 +119,8 @@ public class AdsManager  {
 			
 			// The turn advances and is saved even when no network had an ad ready, so the rotation
 			// keeps moving whether or not anything was shown.
-			Rnd++;
-			PlayerPrefs.SetInt("AD_TO_SHOW", Rnd);
+			adToShow++;
+			PlayerPrefs.SetInt("AD_TO_SHOW", adToShow);
 			PlayerPrefs.Save();
 		}
 	}
