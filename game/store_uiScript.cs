@@ -87,8 +87,8 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner 
 	private GUIStyle itemLabelStyle;
     public GUISkin mSkin;
 	private GUIStyle style;
-	private GUIStyle style1;
-	private GUIStyle style2;
+	private GUIStyle moneyLabelStyle;
+	private GUIStyle messageLabelStyle;
 	//[new] use item 
 	private int m4_bulletsPerClip=30;
     private int m4_maxAmmo = 1000;
@@ -499,11 +499,11 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner 
         style = new GUIStyle(mSkin.customStyles[1]);
         style.fontSize = Mathf.RoundToInt(Screen.height * 0.05f);
         
-        style2 = new GUIStyle(mSkin.customStyles[6]);
-        style2.fontSize = Mathf.RoundToInt(Screen.height * 0.05f);
+        messageLabelStyle = new GUIStyle(mSkin.customStyles[6]);
+        messageLabelStyle.fontSize = Mathf.RoundToInt(Screen.height * 0.05f);
         
-        style1 = new GUIStyle(mSkin.customStyles[2]);
-        style1.fontSize = Mathf.RoundToInt(Screen.height * 0.06f);
+        moneyLabelStyle = new GUIStyle(mSkin.customStyles[2]);
+        moneyLabelStyle.fontSize = Mathf.RoundToInt(Screen.height * 0.06f);
         
         // The welcome notice uses the same timer as purchase notices, so a click within 3 s
         // replaces its text.
@@ -571,7 +571,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner 
         bg_money.DrawTexture();
         icon_money.DrawTexture();
         free_coin_button.DrawTexture();
-		GUI.Label(text_money_rect, "$" + mUserCoins, style1);
+		GUI.Label(text_money_rect, "$" + mUserCoins, moneyLabelStyle);
 		
         btn_back.DrawTexture();
         btn_play.DrawTexture();
@@ -580,7 +580,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner 
 
         // The notice label has a fixed 100x20 size but a position tied to screen size.
         if (displayMessage)
-        GUI.Label(new Rect(Screen.width * 0.645f, Screen.height * 0.2f, 100, 20), message, style2);
+        GUI.Label(new Rect(Screen.width * 0.645f, Screen.height * 0.2f, 100, 20), message, messageLabelStyle);
     }
 
     /// <summary>
