@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// Jobs 8 to 13: AdsManager's public calls, through the ad networks' stand-ins.
+// AdsManager's public calls, through the ad networks' stand-ins.
 public class AdsManagerTests
 {
 	public AdsManagerTests()

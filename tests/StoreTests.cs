@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 7: the store opened and tapped exactly as the start (examples/StoreHost) does it.
+// The store opened and tapped exactly as the start (examples/StoreHost) does it.
 public class StoreTests
 {
 	private store_uiScript store;
